@@ -6,10 +6,14 @@ namespace SkinableControls
 {
     public partial class SkinFunction:UserControl
     {
+        private ControlMove cm;
+        private string textWord;
+
         public SkinFunction()
         {
             // Created first because MoveModeEnabled and CM read and write cm with no null check.
             cm = new ControlMove();
+            cm.Attach(this);
             InitializeComponent();
             SetStyle(ControlStyles.UserPaint, true);
             // With UserPaint, background erasing is folded into WM_PAINT, so the double buffer
@@ -30,7 +34,17 @@ namespace SkinableControls
         public string FunctionString { get; set; }
 
         [Description("設定或取得要顯示的文字。"), DefaultValue("")]
-        public virtual string TextWord { get; set; } 
+        public virtual string TextWord
+        {
+            get { return textWord; }
+            set { textWord = value; Invalidate(); }
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            TextRenderer.DrawText(e.Graphics, TextWord, Font, ClientRectangle, ForeColor);
+        }
 
         [DefaultValue(null), Description("設定或取得 ControlMove。")]
         public ControlMove CM
