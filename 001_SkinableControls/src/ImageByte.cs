@@ -26,6 +26,7 @@ namespace SkinableControls
                 // Copying into a new Bitmap gives a result that no longer depends on the memory
                 // stream, which Image.FromStream needs kept open for as long as its image is used.
                 bitmap = new Bitmap(image);
+                image.Dispose();
             }
             catch
             {
