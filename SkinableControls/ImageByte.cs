@@ -40,22 +40,21 @@ namespace SkinableControls
             if (image == null)
                 return null;
 
-            byte[] tmp = null;
+            byte[] bytes = null;
 
-            ImageFormat T_format = ImageFormat.Png;
             using (MemoryStream ms = new MemoryStream())
             {
                 using (Bitmap tmpbitmap = new Bitmap(image))
                 {
-                    tmpbitmap.Save(ms, T_format);
+                    tmpbitmap.Save(ms, ImageFormat.Png);
                     ms.Position = 0;
 
-                    tmp = new byte[ms.Length];
-                    ms.Read(tmp, 0, Convert.ToInt32(ms.Length));
+                    bytes = new byte[ms.Length];
+                    ms.Read(bytes, 0, Convert.ToInt32(ms.Length));
                     ms.Flush();
                 }
             }
-            return tmp;
+            return bytes;
         }
 
         public static Image GetNewImage(Image image)
